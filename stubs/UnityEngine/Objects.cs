@@ -89,24 +89,24 @@ namespace UnityEngine
 	{
 		N.Vector3 localPosition;
 		N.Quaternion localRotation = N.Quaternion.Identity;
-		Transform up;
+		Transform parentTransform;
 
-		N.Vector3 P => up == null ? localPosition : N.Vector3.Transform(localPosition, up.R) + up.P;
-		N.Quaternion R => up == null ? localRotation : up.R * localRotation;
+		N.Vector3 worldPosition => parentTransform == null ? localPosition : N.Vector3.Transform(localPosition, parentTransform.worldRotation) + parentTransform.worldPosition;
+		N.Quaternion worldRotation => parentTransform == null ? localRotation : parentTransform.worldRotation * localRotation;
 
 		public Vector3 position
 		{
-			get => new(P);
-			set => localPosition = up == null ? value.n : N.Vector3.Transform(value.n - up.P, N.Quaternion.Conjugate(up.R));
+			get => new(worldPosition);
+			set => localPosition = parentTransform == null ? value.n : N.Vector3.Transform(value.n - parentTransform.worldPosition, N.Quaternion.Conjugate(parentTransform.worldRotation));
 		}
 
 		public Quaternion rotation
 		{
-			get => new(R);
+			get => new(worldRotation);
 			set
 			{
 				var q = N.Quaternion.Normalize(value.n);
-				localRotation = up == null ? q : N.Quaternion.Conjugate(up.R) * q;
+				localRotation = parentTransform == null ? q : N.Quaternion.Conjugate(parentTransform.worldRotation) * q;
 			}
 		}
 
@@ -115,9 +115,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				var f = N.Vector3.Transform(N.Vector3.UnitZ, R);
+				var f = N.Vector3.Transform(N.Vector3.UnitZ, worldRotation);
 				float x = MathF.Asin(Math.Clamp(-f.Y, -1, 1)), y = MathF.Atan2(f.X, f.Z);
-				float z = MathF.Atan2(N.Vector3.Transform(N.Vector3.UnitX, R).Y, N.Vector3.Transform(N.Vector3.UnitY, R).Y);
+				float z = MathF.Atan2(N.Vector3.Transform(N.Vector3.UnitX, worldRotation).Y, N.Vector3.Transform(N.Vector3.UnitY, worldRotation).Y);
 				return new(Degrees(x), Degrees(y), Degrees(z));
 			}
 		}
@@ -127,11 +127,11 @@ namespace UnityEngine
 		// Keeps the world pose.
 		public Transform parent
 		{
-			get => up;
+			get => parentTransform;
 			set
 			{
 				var (p, r) = (position, rotation);
-				up = value;
+				parentTransform = value;
 				position = p;
 				rotation = r;
 			}
@@ -140,7 +140,7 @@ namespace UnityEngine
 		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
 		{
 			var turn = Quaternion.Euler(xAngle, yAngle, zAngle).n;
-			rotation = new(relativeTo == Space.Self ? R * turn : turn * R);
+			rotation = new(relativeTo == Space.Self ? worldRotation * turn : turn * worldRotation);
 		}
 
 		public void Translate(float x, float y, float z) => position += TransformDirection(new(x, y, z));
