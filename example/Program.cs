@@ -58,8 +58,12 @@ public static class Intro
 		Engine.Frame(FrameLength);
 	}
 
-	static void Report(UfoIntroController intro)
+	// Clicks a switch button, plays on a little and prints what changed.
+	static void Switch(UfoIntroController intro, string label, Texture button)
 	{
+		Console.WriteLine($"Clicking the {label} button:");
+		Click(button);
+		for (int i = 0; i < 10; i++) Engine.Frame(FrameLength);
 		Console.WriteLine($"  rabbit {(intro.myRabbit.transform.parent ? "inside the UFO" : "on the ground")} at {intro.myRabbit.transform.position}; " +
 			$"movement {intro.myPlayerMovement.enabled}, footsteps {intro.myFootsteps.enabled} (audio playing {intro.myFootstepsAudio.isPlaying}), " +
 			$"controller {intro.myRabbitController.enabled}, mesh {intro.myRabbitMesh.enabled}; UFO in the scene {(bool)GameObject.FindWithTag("UFO")}");
@@ -85,13 +89,7 @@ public static class Intro
 				Console.WriteLine($"{Time.time,5:F2} s: \"{shown}\"  rabbit at {intro.myRabbit.transform.position}, camera at {intro.myCamFollow.transform.position}");
 			}
 		}
-		Console.WriteLine("Clicking the UFO button:");
-		Click(intro.myUFOButton);
-		for (int i = 0; i < 10; i++) Engine.Frame(FrameLength);
-		Report(intro);
-		Console.WriteLine("Clicking the rabbit button:");
-		Click(intro.myRabbitButton);
-		for (int i = 0; i < 10; i++) Engine.Frame(FrameLength);
-		Report(intro);
+		Switch(intro, "UFO", intro.myUFOButton);
+		Switch(intro, "rabbit", intro.myRabbitButton);
 	}
 }
