@@ -40,7 +40,10 @@ public class CarMovement : MonoBehaviour
 			// Pitch follows speed, e.g. maxSpeed 70 gives pitch 7.
 			myAudioSource.pitch = speed / 10;
 			myAudioSource.clip = myEngineNoise;
-			myAudioSource.Play();
+			if (myAudioSource.isPlaying == false)
+			{
+				myAudioSource.Play();
+			}
 		}
 
 		else

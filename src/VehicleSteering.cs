@@ -49,8 +49,8 @@ public class VehicleSteering : MonoBehaviour
 		
 		myEuler = gameObject.transform.eulerAngles; 
 		// In FixedUpdate, deltaTime is the fixed step, so roll eases toward zero a small fraction
-		// per step.
-		myEuler.z = Mathf.Lerp(myEuler.z, 0, Time.deltaTime ); 
+		// per step, the short way round.
+		myEuler.z = Mathf.LerpAngle(myEuler.z, 0, Time.deltaTime ); 
 		rotConvert = Quaternion.Euler(myEuler); 
 		transform.rotation = rotConvert; 
 	}

@@ -186,6 +186,8 @@ public class JobTests
 		Play(1);
 		Near(1.32f, car.speed);
 		Near(-1.32f, car.wheelFL.motorTorque);
+		// The engine clip plays on from where it was, not from its start each frame.
+		Near(0.1f, car.myAudioSource.time);
 		// Release takes 20 * 0.1 of the speed, clamped at 0; the next frame stops the engine.
 		Axes(0, 0);
 		Play(1);
@@ -220,6 +222,10 @@ public class JobTests
 		Play(1);
 		Assert.Equal(0, body.angularVelocity.y);
 		Near(27, craft.transform.eulerAngles.z, 0.1f);
+		// A roll just under 360° levels the short way.
+		craft.transform.rotation = Quaternion.Euler(0, 0, -30);
+		Play(1);
+		Near(333, craft.transform.eulerAngles.z, 0.1f);
 	}
 
 	[Fact]

@@ -54,10 +54,12 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
 		public bool paused { get; private set; }
+		// The playback position in seconds: Play starts it from 0 unless paused, and the frame loop moves it on.
+		public float time { get; internal set; }
 		// The clips played once over the source, for the host to read.
 		public readonly List<AudioClip> playedOneShot = new();
 
-		public void Play() => (isPlaying, paused) = (true, false);
+		public void Play() => (isPlaying, paused, time) = (true, false, paused ? time : 0);
 		public void Pause() { if (isPlaying) (isPlaying, paused) = (false, true); }
 		public void Stop() => (isPlaying, paused) = (false, false);
 		public void PlayOneShot(AudioClip clip) => playedOneShot.Add(clip);

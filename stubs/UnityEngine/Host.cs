@@ -79,6 +79,7 @@ namespace UnityEngine
 			Time.time += deltaTime;
 			Call("FixedUpdate");
 			foreach (var body in Live<Rigidbody>()) body.Step(deltaTime);
+			foreach (var source in Live<AudioSource>()) if (source.isPlaying) source.time += deltaTime;
 			Contacts();
 			Call("Update");
 			Call("LateUpdate");
