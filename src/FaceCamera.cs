@@ -16,21 +16,15 @@ public class FaceCamera : MonoBehaviour
 		
 		transform.LookAt (myObjLook.transform);
 		
-		int x = 0;
 		Quaternion tempX = transform.rotation;
-		{
 		// Zeroing the x and z quaternion parts keeps only the turn about the vertical axis, so it
 		// does not tilt.
-		tempX.x = x;
-		}
+		tempX.x = 0;
 		
 		transform.rotation = tempX;
 		
-		int z = 0;
 		Quaternion tempZ = transform.rotation;
-		{
-		tempZ.z = z;
-		}
+		tempZ.z = 0;
 		
 		transform.rotation = tempZ;
 	}
