@@ -85,10 +85,8 @@ public class UfoIntroController : MonoBehaviour
 	
 	void OnGUI ()
 	{
-		GUIStyle style = null;
+		GUIStyle style = GUIStyle.none;
 		GUI.depth = -1;
-		
-		style = GUIStyle.none;
 		
 		// The switch buttons appear only once the title phase has ended.
 		if (myCounter >= 1)
