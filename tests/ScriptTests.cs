@@ -3,9 +3,9 @@ using Xunit;
 
 // Each test adds a script to a GameObject and plays it through the stand-in's frame loop, as the engine would.
 // One class, so that the tests, which share the engine's static scene, run one at a time.
-public class JobTests
+public class ScriptTests
 {
-	public JobTests() => Engine.Reset();
+	public ScriptTests() => Engine.Reset();
 
 	static T Add<T>(Vector3 position = default) where T : Component, new()
 	{
